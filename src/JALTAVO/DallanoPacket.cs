@@ -11,7 +11,7 @@ using System.Net.NetworkInformation;
 
 namespace JALTAVO
 {
-    class DallanoPacket
+    public class DallanoPacket
     {
 
         public string get_device_version(byte  major,byte minor,byte type,byte hver)
