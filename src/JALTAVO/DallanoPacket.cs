@@ -181,7 +181,7 @@ namespace JALTAVO
             DateTime dt = System.DateTime.Now;
 
 
-            time = dt.ToString("yyyyMMdd0" + Convert.ToString((int)System.DateTime.Now.DayOfWeek) + "HHmmss");
+            time = dt.ToString("yyyyMMdd0" + Convert.ToString((int)dt.DayOfWeek) + "HHmmss");
 
 
              return Encoding.GetEncoding("gb2312").GetBytes(time);
