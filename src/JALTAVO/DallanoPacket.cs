@@ -96,15 +96,15 @@ namespace JALTAVO
 
         public byte check_xor(byte[] src, int len)
         {
-            byte xor2;
+            byte xor;
             int i;
-            xor2 = 0;
+            xor = 0;
             for( i=0; i<len; i++ )
             {
-                xor2 = (byte)(xor2 ^ src[i]);
+                xor = (byte)(xor ^ src[i]);
             }
 
-            return xor2;
+            return xor;
         }
 
         public int packet_rs485(ref byte[] dst, byte src_addr, byte dst_addr, byte cmd, byte[] payload, int payloadlen)
